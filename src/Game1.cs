@@ -5,7 +5,6 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Storage;
 
 namespace Life
 {
@@ -132,7 +131,7 @@ namespace Life
         {
             // Music starts 5 seconds after launch. Input below is held back for the same 5 seconds
             // while the logo shows.
-            if ((gameTime.TotalRealTime.TotalSeconds > 5) && (musicStarted == false))
+            if ((gameTime.TotalGameTime.TotalSeconds > 5) && (musicStarted == false))
             {             
                 Sound.Play("oriental");
                 musicStarted = true;
@@ -141,7 +140,7 @@ namespace Life
             // from released to pressed.
             GamePadState lastState = currentState;
             currentState = GamePad.GetState(player1);
-            if (!Guide.IsVisible && gameTime.TotalRealTime.TotalSeconds > 5)
+            if (!Guide.IsVisible && gameTime.TotalGameTime.TotalSeconds > 5)
             {
                 // In trial mode, X opens the marketplace only for a gamer signed in to Live who is
                 // allowed to purchase. In every other case cantbuy shows the sorry screen and
@@ -401,7 +400,7 @@ namespace Life
 
             Vector2 FontPos = Vector2.Zero;
             Vector2 CellPosition = Vector2.Zero;
-            spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend);
             spriteBatch.Draw(background, FontPos, Color.White);
             for (int x = 0; x < 20; x++)
             {
