@@ -120,6 +120,7 @@ namespace Life
         /// </summary>
         protected override void UnloadContent()
         {
+            Sound.Shutdown();
         }
 
         /// <summary>
@@ -136,6 +137,7 @@ namespace Life
                 Sound.Play("oriental");
                 musicStarted = true;
             }
+            Sound.Update();
             // Keep the previous frame's state so a press only counts once, on the frame it goes
             // from released to pressed.
             GamePadState lastState = currentState;
