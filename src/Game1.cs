@@ -400,10 +400,9 @@ namespace Life
         {
             graphics.GraphicsDevice.Clear(Color.CornflowerBlue);
 
-            Vector2 FontPos = Vector2.Zero;
             Vector2 CellPosition = Vector2.Zero;
             spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend);
-            spriteBatch.Draw(background, FontPos, Color.White);
+            spriteBatch.Draw(background, Vector2.Zero, Color.White);
             for (int x = 0; x < 20; x++)
             {
                 for (int y = 0; y < 20; y++)
